@@ -31,6 +31,7 @@ public class MenuGUI : MonoBehaviour
 	public Texture imgSoundNo;
 	public Texture imgHow;
 	public Texture imgExit;
+	private ObjetoConInfo ini;
 	// Use this for initialization
 	void Start ()
 	{
@@ -38,6 +39,7 @@ public class MenuGUI : MonoBehaviour
 		// first been opened.
 		rectMiniMenu.width = menuPequeSize;
 		rectMiniMenu.height = menuPequeSize;
+		ini = GameObject.Find ("InfoObject").GetComponent <ObjetoConInfo> ();
 	}
 	void OnGUI(){
 		GUI.skin = skinMenu;
@@ -56,7 +58,10 @@ public class MenuGUI : MonoBehaviour
 				rectExit.top = rectExit.top - 2;
 			}
 			
-			GUI.DrawTexture (rectMiniMenu, miniMenu);
+			// A click on the small icon opens the menu.
+			if(GUI.Button (rectMiniMenu, miniMenu)){
+				menuOpen = true;
+			}
 		} else {
 			if(rectMiniMenu.width <menuGrandeSize){
 				rectMiniMenu.width = rectMiniMenu.width +1;
@@ -73,15 +78,29 @@ public class MenuGUI : MonoBehaviour
 			if(GUI.Button(rectMaxiMenu,maxiMenu)){
 				menuOpen = false;
 			}
-			//botones musica
-			if(GUI.Button(rectMusic,imgMusicSi)){
+			//botones musica, con el estado que guarda ObjetoConInfo
+			if(ini.musica){
+				if(GUI.Button(rectMusic,imgMusicSi)){
+					ini.ApagaAudio();
+					ini.musica = false;
+				}
+			} else if(GUI.Button(rectMusic,imgMusicNo)){
+				ini.EnciendeAudio();
+				ini.musica = true;
 			}
 			
-			if(GUI.Button(rectSound,imgSoundSi)){
+			if(ini.sound){
+				if(GUI.Button(rectSound,imgSoundSi)){
+					ini.sound = false;
+				}
+			} else if(GUI.Button(rectSound,imgSoundNo)){
+				ini.sound = true;
 			}
 			if(GUI.Button(rectHow,imgHow)){
+				Application.LoadLevel("PanComoJugar");
 			}
 			if(GUI.Button(rectExit,imgExit)){
+				Application.Quit();
 			}
 		}
 	}
