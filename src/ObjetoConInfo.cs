@@ -37,9 +37,9 @@ public class ObjetoConInfo : MonoBehaviour {
 		else {
 			numColores = 4;
 		}
-		// solo PlantillaStage3dRenueva las usa: hay que llegar a los puntos antes de agotar los movimientos
-		puntuacionNecesaria = 30 + 5 * nivelSelec;
-		movimientos = 15;
+		// solo PlantillaStage3dRenueva las usa: con parejas de 4 puntos se llega antes de agotar los movimientos
+		puntuacionNecesaria = 20 + 4 * nivelSelec;
+		movimientos = 10 + nivelSelec;
 	}
 
 	public void ApagaAudio () {
