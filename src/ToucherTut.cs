@@ -28,18 +28,18 @@ public class ToucherTut : MonoBehaviour
 	{		
 		//si la camara ha girado lo suficiente se activa el siguiente paso
 		if (cont == 0) {
-			// The four checks share one frame, so a diagonal turn past two limits at once adds 2
-			// and moves cont straight to step 2.
+			// Only the first limit passed counts, so a diagonal turn past two limits in one frame
+			// still leads to step 1.
 			if(mouseOrbit.x > xini +10){
 				cont++;
 			}
-			if(mouseOrbit.y > yini + 10 ){
+			else if(mouseOrbit.y > yini + 10 ){
 				cont ++;
 			}
-			if(mouseOrbit.x < xini -10){
+			else if(mouseOrbit.x < xini -10){
 				cont++;
 			}
-			if(mouseOrbit.y < yini -10){
+			else if(mouseOrbit.y < yini -10){
 				cont++;
 			}
 		}

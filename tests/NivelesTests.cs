@@ -32,7 +32,7 @@ public class NivelesTests {
 		List<GameObject> items = Juego.En<CreaPantalla3Tut>("PlanoIniciador").list;
 		ToucherTut toucher = Camera.main.GetComponent<ToucherTut>();
 		Juego.Toca(Juego.Item(items, -0.5f, 1, -0.5f));
-		Engine.Drag(40, 0);
+		Engine.Drag(40, -80);
 		Assert.Equal(1, toucher.cont);
 		Juego.Toca(Juego.Item(items, -0.5f, 0, -0.5f));
 		Engine.Run(1);
