@@ -44,6 +44,9 @@ public class ItemScript2 : MonoBehaviour {
 			puntosFlotantes.PointPosition = transform.position;
 			scriptIni.losQueSeBorraran.Add(this.gameObject);
 			scriptIni.eliminaLaLista();
+		} else {
+			// a lone item is not left marked, so that it joins the next group it touches
+			tested = false;
 		}
 	}
 

@@ -48,6 +48,9 @@ public class ItemScriptOCL : MonoBehaviour {
 			puntosFlotantes.PointPosition = transform.position;
 			ScriptPlano.losQueSeBorraran.Add(this.gameObject);
 			ScriptPlano.eliminaLaLista();
+		} else {
+			// a lone item is not left marked, so that it joins the next group it touches
+			tested = false;
 		}
 	}
 

@@ -54,6 +54,10 @@ public class ItemScriptTut : MonoBehaviour {
 			ScriptPlano.losQueSeBorraran.Add(this.gameObject);
 			ScriptPlano.eliminaLaLista();
 		}
+		else {
+			// a lone item is not left marked, so that it joins the next group it touches
+			tested = false;
+		}
 		
 	}
 			

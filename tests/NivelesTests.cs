@@ -81,10 +81,17 @@ public class NivelesTests {
 	[Fact]
 	public void ALoneItemRemovesAndScoresNothing () {
 		CreaPantalla3DOCL crea = Cubo(20, 2, Juego.Tablero);
-		Juego.Toca(Juego.Item(crea.list, 0, 0, -1));
+		GameObject solo = Juego.Item(crea.list, 0, 0, -1);
+		Juego.Toca(solo);
 		Engine.Run(1);
 		Assert.Equal(27, crea.list.Count);
 		Assert.Equal(0, Camera.main.GetComponent<BarraArriba2>().puntuacionTotal);
+		// once it touches its colour, a tap on the other one takes both
+		GameObject vecino = Juego.Item(crea.list, 1, 0, -1);
+		vecino.GetComponent<ItemScriptOCL>().cualColor = 4;
+		solo.GetComponent<ItemScriptOCL>().cualColor = 4;
+		Juego.Toca(vecino);
+		Assert.Equal(25, crea.list.Count);
 	}
 
 	[Fact]
