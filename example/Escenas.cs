@@ -138,6 +138,16 @@ public static class Escenas {
 		return item;
 	}
 
+	/// <summary>prefab1 to prefab4: templates outside the scene, one a colour.</summary>
+	static GameObject[] Plantillas (System.Action<GameObject, int> script) {
+		GameObject[] plantillas = new GameObject[4];
+		for (int c = 1; c <= 4; c++) {
+			plantillas[c - 1] = Engine.Prefab(Item("color" + c));
+			script(plantillas[c - 1], c);
+		}
+		return plantillas;
+	}
+
 	static void Level1Tutorial () {
 		CreaPantalla3Tut crea = Nivel<BarraArribaTut, ToucherTut>().AddComponent<CreaPantalla3Tut>();
 		crea.apantalla = Apantalla();
@@ -158,12 +168,10 @@ public static class Escenas {
 	static void PlantillaStage3dOrdenaConLista () {
 		CreaPantalla3DOCL crea = Nivel<BarraArriba2, Toucher>().AddComponent<CreaPantalla3DOCL>();
 		crea.apantalla = Apantalla();
-		GameObject[] plantillas = new GameObject[4];
-		for (int c = 1; c <= 4; c++) {
-			plantillas[c - 1] = Engine.Prefab(Item("color" + c));
-			plantillas[c - 1].AddComponent<ItemScriptOCL>().cualColor = c;
-			plantillas[c - 1].AddComponent<RevisaJugadas>();
-		}
+		GameObject[] plantillas = Plantillas((item, c) => {
+			item.AddComponent<ItemScriptOCL>().cualColor = c;
+			item.AddComponent<RevisaJugadas>();
+		});
 		crea.prefab1 = plantillas[0];
 		crea.prefab2 = plantillas[1];
 		crea.prefab3 = plantillas[2];
@@ -174,11 +182,7 @@ public static class Escenas {
 	static void PlantillaStage3dRenueva () {
 		CreaPantalla3D2 crea = Nivel<BarraArriba, ToucherRenueva>().AddComponent<CreaPantalla3D2>();
 		crea.apantalla = Apantalla();
-		GameObject[] plantillas = new GameObject[4];
-		for (int c = 1; c <= 4; c++) {
-			plantillas[c - 1] = Engine.Prefab(Item("color" + c));
-			plantillas[c - 1].AddComponent<ItemScript2>().cualColor = c;
-		}
+		GameObject[] plantillas = Plantillas((item, c) => item.AddComponent<ItemScript2>().cualColor = c);
 		crea.prefab1 = plantillas[0];
 		crea.prefab2 = plantillas[1];
 		crea.prefab3 = plantillas[2];
