@@ -13,10 +13,10 @@ public static class PreviewScreenUtil {
 		for (int i = 0; i < 8; i++) {
 			Vector3 esquina = centro + new Vector3((i & 1) == 0 ? -medio.x : medio.x, (i & 2) == 0 ? -medio.y : medio.y, (i & 4) == 0 ? -medio.z : medio.z);
 			Vector3 punto = Camera.main.WorldToScreenPoint(esquina);
-			minX = Mathf.Clamp(punto.x, float.MinValue, minX);
-			minY = Mathf.Clamp(punto.y, float.MinValue, minY);
-			maxX = Mathf.Clamp(punto.x, maxX, float.MaxValue);
-			maxY = Mathf.Clamp(punto.y, maxY, float.MaxValue);
+			minX = System.Math.Min(minX, punto.x);
+			minY = System.Math.Min(minY, punto.y);
+			maxX = System.Math.Max(maxX, punto.x);
+			maxY = System.Math.Max(maxY, punto.y);
 		}
 		return new Rect(minX, minY, maxX - minX, maxY - minY);
 	}

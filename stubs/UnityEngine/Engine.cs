@@ -25,7 +25,7 @@ namespace UnityEngine {
 
 	public static class Engine {
 		public const float deltaTime = 0.02f;
-		public static float time;
+		internal static float time;
 		public static bool quit;
 		public static Action<string> output = Console.WriteLine;
 		public static List<string> log = new List<string>();
