@@ -111,6 +111,7 @@ public static class Escenas {
 		GameObject objetivo = new GameObject("Target");
 		GameObject cam = Camara();
 		cam.AddComponent<MouseOrbitC>().target = objetivo.transform;
+		cam.GetComponent<MouseOrbitC>().distance = 15;
 		cam.AddComponent<TBarra>();
 		cam.AddComponent<PointC>();
 		cam.AddComponent<TToucher>();

@@ -207,6 +207,8 @@ public class NivelesTests {
 		Juego.Juega(9);
 		Engine.Run(0.1f);
 		MouseOrbitC orbita = Camera.main.GetComponent<MouseOrbitC>();
+		Juego.Pulsa("imgLupapeque");
+		Assert.Equal(16, (orbita.transform.position - orbita.target.position).magnitude, 3);
 		for (int i = 0; i < 25; i++) {
 			Juego.Pulsa("imgLupapeque");
 		}
