@@ -37,9 +37,9 @@ public class ObjetoConInfo : MonoBehaviour {
 		else {
 			numColores = 4;
 		}
-		// solo PlantillaStage3dRenueva las usa: con parejas de 4 puntos se llega antes de agotar los movimientos
-		puntuacionNecesaria = 20 + 4 * nivelSelec;
+		// solo PlantillaStage3dRenueva las usa: 50 puntos por movimiento, que con parejas de 4 puntos no se alcanzan
 		movimientos = 10 + nivelSelec;
+		puntuacionNecesaria = 50 * movimientos;
 	}
 
 	public void ApagaAudio () {

@@ -164,7 +164,7 @@ public class NivelesTests {
 	public void RenewingLevelReplacesRemovedItemsAndEachRemovalCostsAMove () {
 		CreaPantalla3D2 crea = Renueva(p => Pareja(p) ? 1 : Juego.Tablero(p));
 		BarraArriba barra = Camera.main.GetComponent<BarraArriba>();
-		Assert.True(Juego.EnPantalla("40 points") && Juego.EnPantalla("15"));
+		Assert.True(Juego.EnPantalla("750 points") && Juego.EnPantalla("15"));
 		Juego.Toca(Juego.Item(crea.list, 0, 0, -1));
 		Engine.Run(0.3f);
 		Assert.Equal(27, crea.list.Count);
@@ -261,7 +261,7 @@ public class NivelesTests {
 			Assert.Equal(n == 1, ini.tamMatriz == 2);
 			Assert.InRange(ini.tamMatriz, 2, 5);
 			Assert.InRange(ini.numColores, 3, 4);
-			Assert.InRange(ini.puntuacionNecesaria, 1, 4 * ini.movimientos);
+			Assert.True(ini.puntuacionNecesaria > 4 * ini.movimientos);
 		}
 	}
 }
