@@ -110,8 +110,9 @@ public static class Escenas {
 	static GameObject Nivel<TBarra, TToucher> () where TBarra : Component where TToucher : Component {
 		GameObject objetivo = new GameObject("Target");
 		GameObject cam = Camara();
-		cam.AddComponent<MouseOrbitC>().target = objetivo.transform;
-		cam.GetComponent<MouseOrbitC>().distance = 15;
+		MouseOrbitC orbita = cam.AddComponent<MouseOrbitC>();
+		orbita.target = objetivo.transform;
+		orbita.distance = 15;
 		cam.AddComponent<TBarra>();
 		cam.AddComponent<PointC>();
 		cam.AddComponent<TToucher>();
