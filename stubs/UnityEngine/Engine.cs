@@ -195,16 +195,8 @@ namespace UnityEngine {
 			return b.gameObject.activo && !b.gameObject.destroyed;
 		}
 
-		static List<MonoBehaviour> Activos() {
-			List<MonoBehaviour> lista = new List<MonoBehaviour>();
-			foreach (GameObject go in Vivos()) {
-				foreach (Component c in go.components) {
-					if (c is MonoBehaviour) {
-						lista.Add((MonoBehaviour)c);
-					}
-				}
-			}
-			return lista;
+		static MonoBehaviour[] Activos() {
+			return (MonoBehaviour[])Object.FindObjectsOfType(typeof(MonoBehaviour));
 		}
 
 		static void Todos(string mensaje) {

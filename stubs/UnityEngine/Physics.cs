@@ -47,16 +47,8 @@ namespace UnityEngine {
 		const float gravedad = 9.81f;
 		const float margen = 0.001f;
 
-		static List<Collider> Cajas() {
-			List<Collider> cajas = new List<Collider>();
-			foreach (GameObject go in Engine.Vivos()) {
-				foreach (Component c in go.components) {
-					if (c is Collider) {
-						cajas.Add((Collider)c);
-					}
-				}
-			}
-			return cajas;
+		static Collider[] Cajas() {
+			return (Collider[])Object.FindObjectsOfType(typeof(Collider));
 		}
 
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float distance) {
@@ -105,7 +97,7 @@ namespace UnityEngine {
 
 		/// <summary>One step: the lowest bodies first, each falls onto the highest box top under it.</summary>
 		internal static void Paso() {
-			List<Collider> cajas = Cajas();
+			Collider[] cajas = Cajas();
 			List<Rigidbody> cuerpos = new List<Rigidbody>();
 			foreach (Collider c in cajas) {
 				if (c.rigidbody) {
