@@ -172,7 +172,7 @@ public class CreaPantalla3DOCL : MonoBehaviour {
 		for (y = 0; y < tam; y++) {
 			for (x = 0; x < tam; x++) {
 				for (z = 0; z < tam; z++) {
-					Vector3 posicion = new Vector3(x - (tam/2) + 0.5f, y, z - (tam/2) + 0.5f);
+					Vector3 posicion = new Vector3(x - (tam/2f) + 0.5f, y, z - (tam/2f) + 0.5f);
 					if (list.Count > contadorList) {
 						list[contadorList].transform.position = posicion;
 						ItemScriptOCL itemScript = list[contadorList].GetComponent<ItemScriptOCL>();

@@ -1,9 +1,9 @@
 /*
  * Orbits the camera around target. x and y hold yaw and pitch in degrees, seeded from the starting
- * rotation. OnGUI records whether the GUI event just handled was a mouse drag, and Update applies
- * the mouse axes only in that case. The camera is then placed distance units back along its
- * rotated forward axis from the target. The zoom methods change distance by one step within fixed
- * bounds and reposition at once.
+ * rotation. OnGUI records that a mouse drag has started, until the mouse button is released, and
+ * Update applies the mouse axes only in that case. The camera is then placed distance units back
+ * along its rotated forward axis from the target. The zoom methods change distance by one step
+ * within fixed bounds and reposition at once.
  */
 using UnityEngine;
 
@@ -39,10 +39,10 @@ public class MouseOrbitC : MonoBehaviour
 	void OnGUI(){
 		//si esta arrastrando puede mover la camara si no no
 		if (Event.current.type == EventType.MouseDrag) {
-			// Holds only the type of the last GUI event processed, which Update reads on its next
-			// run.
+			// Stays set through the Layout and Repaint events that follow in the same frame, so
+			// Update still sees it on its next run.
 			isDrog = true;
-		} else {
+		} else if (Event.current.type == EventType.MouseUp) {
 			isDrog = false;
 		}
 	}

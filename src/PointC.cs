@@ -54,8 +54,8 @@ public class PointC : MonoBehaviour
 			PointPosition.z);
 		screenPos2 = Camera.main.camera.WorldToScreenPoint (PointPosition);
 		targY = screenPos2.y;
-		// Every Show starts its own timer. If Show is called again within a second, the first
-		// timer still hides the label one second after the first call.
+		// A new Show stops the earlier timer, so every label stays up for a full second.
+		StopAllCoroutines ();
 		StartCoroutine (NotShow ());
 	}
 	

@@ -116,7 +116,7 @@ public class NivelesTests {
 		Juego.Toca(Juego.Item(crea.list, 0, 0, -1));
 		Engine.Run(3);
 		Assert.Equal(9, crea.list.Count);
-		Assert.All(crea.list, i => Assert.Contains(i.transform.position.x, new[] { -0.5f, 0.5f, 1.5f }));
+		Assert.All(crea.list, i => Assert.Contains(i.transform.position.x, new[] { -1f, 0f, 1f }));
 		Assert.True(Juego.EnPantalla("imgFallo"));
 		Juego.Pulsa("imgTry");
 		Assert.Equal("load level: PlantillaStage3dOrdenaConLista", Engine.log[Engine.log.Count - 1]);

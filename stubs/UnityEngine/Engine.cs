@@ -1,8 +1,9 @@
 /*
  * Stand-in for the Unity engine (which can't run here): the host's side. A host program registers
  * scenes by name, loads them, gives input and runs frames. Each frame: Start of every new
- * behaviour, FixedUpdate and one physics step, Update, the coroutines whose wait is over, one
- * OnGUI pass (recorded as the frame's screen), then the destroys and the level load asked for.
+ * behaviour, FixedUpdate and one physics step, Update, the coroutines whose wait is over, an
+ * OnGUI pass for the mouse's drag or release event if there is one, then one Repaint pass
+ * (recorded as the frame's screen), then the destroys and the level load asked for.
  */
 using System;
 using System.Collections;
@@ -40,7 +41,7 @@ namespace UnityEngine {
 		internal static Vector2? toque;
 		internal static KeyCode? tecla;
 		internal static Vector2 raton;
-		internal static bool arrastrando;
+		internal static EventType? evento;
 		static Dictionary<string, Action> escenas = new Dictionary<string, Action>();
 		static List<MonoBehaviour> porDespertar;
 		static List<Rutina> rutinas = new List<Rutina>();
@@ -119,13 +120,15 @@ namespace UnityEngine {
 		public static void Touch(float x, float y) { toque = new Vector2(x, y); }
 		public static void Key(KeyCode key) { tecla = key; }
 
-		/// <summary>Drags the mouse by that many pixels over ten frames, after a frame that starts it.</summary>
+		/// <summary>Drags the mouse by that many pixels over ten frames, after a frame that starts it, and releases it.</summary>
 		public static void Drag(float dx, float dy) {
 			for (int i = 0; i <= 10; i++) {
-				arrastrando = true;
+				evento = EventType.MouseDrag;
 				raton = i == 0 ? Vector2.zero : new Vector2(dx * 0.01f, dy * 0.01f);
 				Frame();
 			}
+			evento = EventType.MouseUp;
+			Frame();
 		}
 
 		public static void Run(float seconds) {
@@ -154,16 +157,15 @@ namespace UnityEngine {
 				if (r.dueno.destroyed) {
 					rutinas.Remove(r);
 				}
-				else if (r.hasta <= time + 0.0001f) {
-					rutinas.Remove(r);
+				else if (r.hasta <= time + 0.0001f && rutinas.Remove(r)) {
 					Sigue(r);
 				}
 			}
-			dibujo = new List<GuiCall>();
-			GUI.skin = null;
-			GUI.color = Color.white;
-			GUI.backgroundColor = Color.white;
-			Todos("OnGUI");
+			if (evento.HasValue) {
+				Pinta();
+				evento = null;
+			}
+			Pinta();
 			screen = dibujo;
 			Suelta();
 			foreach (GameObject go in porDestruir) {
@@ -179,12 +181,24 @@ namespace UnityEngine {
 			}
 		}
 
+		internal static void Para(MonoBehaviour dueno) {
+			rutinas.RemoveAll(r => r.dueno == dueno);
+		}
+
+		static void Pinta() {
+			dibujo = new List<GuiCall>();
+			GUI.skin = null;
+			GUI.color = Color.white;
+			GUI.backgroundColor = Color.white;
+			Todos("OnGUI");
+		}
+
 		static void Suelta() {
 			clic = null;
 			toque = null;
 			tecla = null;
 			raton = Vector2.zero;
-			arrastrando = false;
+			evento = null;
 		}
 
 		internal static List<GameObject> Vivos() {

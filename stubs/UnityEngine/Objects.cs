@@ -169,6 +169,10 @@ namespace UnityEngine {
 		public void StartCoroutine(IEnumerator routine) {
 			Engine.Sigue(new Rutina { dueno = this, pasos = routine });
 		}
+
+		public void StopAllCoroutines() {
+			Engine.Para(this);
+		}
 	}
 
 	class Rutina {

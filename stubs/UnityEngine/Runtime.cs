@@ -74,6 +74,7 @@ namespace UnityEngine {
 
 	public enum EventType {
 		MouseDrag,
+		MouseUp,
 		Repaint
 	}
 
@@ -81,7 +82,7 @@ namespace UnityEngine {
 		public EventType type;
 
 		public static Event current {
-			get { return new Event { type = Engine.arrastrando ? EventType.MouseDrag : EventType.Repaint }; }
+			get { return new Event { type = Engine.evento ?? EventType.Repaint }; }
 		}
 	}
 
