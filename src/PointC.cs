@@ -52,7 +52,7 @@ public class PointC : MonoBehaviour
 			(targetCamera.transform.position.y + 
 			((targetCamera.transform.position.y - PointPosition.y))), 
 			PointPosition.z);
-		screenPos2 = Camera.main.camera.WorldToScreenPoint (PointPosition);
+		screenPos2 = Camera.main.WorldToScreenPoint (PointPosition);
 		targY = screenPos2.y;
 		// A new Show stops the earlier timer, so every label stays up for a full second.
 		StopAllCoroutines ();

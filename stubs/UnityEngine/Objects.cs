@@ -126,7 +126,6 @@ namespace UnityEngine {
 		public Transform transform { get { return gameObject.transform; } }
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
 		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
-		public Camera camera { get { return GetComponent<Camera>(); } }
 
 		public T GetComponent<T>() where T : Component {
 			return gameObject.GetComponent<T>();
