@@ -16,7 +16,7 @@ public class ControlDormidos : MonoBehaviour
 		dormido = true;
 		Rigidbody[] todosLosRigidbodys=FindObjectsOfType(typeof(Rigidbody)) as Rigidbody[];
 		foreach (Rigidbody elDelTurno in todosLosRigidbodys) {
-			if(!elDelTurno.rigidbody.IsSleeping()){
+			if(!elDelTurno.IsSleeping()){
 				dormido = false;
 				print("La cosa esta despierta");
 				break;

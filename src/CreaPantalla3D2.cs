@@ -116,7 +116,7 @@ public class CreaPantalla3D2: MonoBehaviour {
 		if(bloqueado){
 			dormido = true;
 			foreach(Rigidbody ry in FindObjectsOfType(typeof(Rigidbody)) as Rigidbody[]){
-				if(!ry.rigidbody.IsSleeping()){
+				if(!ry.IsSleeping()){
 					dormido = false;
 					break;					
 				}

@@ -181,7 +181,7 @@ public class CreaPantalla3Tut : MonoBehaviour {
 			var bodies = FindObjectsOfType(typeof (Rigidbody)) as Rigidbody[];
 			foreach (Rigidbody body in bodies)
 			{
-				if (!body.rigidbody.IsSleeping()) {
+				if (!body.IsSleeping()) {
 					dormido = false;
 				}
 			}
