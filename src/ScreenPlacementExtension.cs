@@ -37,27 +37,26 @@ public static class ScreenPlacementExtension
     }
 
     /// <summary>
-    /// The Transform overloads mirror the GameObject ones; target.transform on a Transform is that
-    /// same transform.
+    /// The Transform overloads mirror the GameObject ones.
     /// </summary>
     public static void ScreenPlacement(this Transform target, ScreenPosition position)
     {
-        DoScreenPlacement(target.transform, position, Vector2.zero, Camera.main);
+        DoScreenPlacement(target, position, Vector2.zero, Camera.main);
     }
 
     public static void ScreenPlacement(this Transform target, ScreenPosition position, Camera renderingCamera)
     {
-        DoScreenPlacement(target.transform, position, Vector2.zero, renderingCamera);
+        DoScreenPlacement(target, position, Vector2.zero, renderingCamera);
     }
 
     public static void ScreenPlacement(this Transform target, ScreenPosition position, Vector2 pixelsFromEdge)
     {
-        DoScreenPlacement(target.transform, position, pixelsFromEdge, Camera.main);
+        DoScreenPlacement(target, position, pixelsFromEdge, Camera.main);
     }
 
     public static void ScreenPlacement(this Transform target, ScreenPosition position, Vector2 pixelsFromEdge, Camera renderingCamera)
     {
-        DoScreenPlacement(target.transform, position, pixelsFromEdge, renderingCamera);
+        DoScreenPlacement(target, position, pixelsFromEdge, renderingCamera);
     }
 
     static void DoScreenPlacement(this Transform target, ScreenPosition position, Vector2 pixelsFromEdge, Camera renderingCamera)
@@ -103,6 +102,6 @@ public static class ScreenPlacementExtension
         }
         // A position value matched by no case leaves targetPosition at zero, so the object goes to
         // the world origin.
-        target.transform.position = targetPosition;
+        target.position = targetPosition;
     }
 }
